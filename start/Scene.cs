@@ -119,10 +119,10 @@ public class Scene
         titlePic.AddComponent<SmoothMovement>().target = new Vector3(0, 5, 0);
         var cube = Make("Cube", title, true, 8, "cubePink");
         cube.AddComponent<RotationScript>().speed = 90;
-        var game = Make("Game");
-        var gameOver = Make("GameOver");
+        var game = Make("Game", null, false);
+        var gameOver = Make("GameOver", null, false);
         var contin = Make("Continue", null, false);
-        var shop = Make("Shop");
+        var shop = Make("Shop", null, false);
         var buttons = Make("Buttons");
         var topButtons = Make("TopButtons");
         var interstitial = Make("Interstitial", null, false);

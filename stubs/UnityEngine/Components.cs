@@ -77,9 +77,15 @@ namespace UnityEngine
         public AudioClip clip;
         public bool loop;
         public bool playOnAwake;
-        public float volume = 1;
         internal AudioClip sounding;
-        float playedAt, oneShotEnds = -1;
+        float playedAt, oneShotEnds = -1, level = 1;
+
+        /// <summary>Kept between 0 and 1, as Unity does.</summary>
+        public float volume
+        {
+            get { return level; }
+            set { level = Math.Clamp(value, 0f, 1f); }
+        }
 
         public bool isPlaying
         {
