@@ -12,20 +12,23 @@ public static class Program
     {
         Scene.Build();
         string line;
-        while ((line = Console.ReadLine()) != null)
-        {
-            var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            int count;
-            if (words.Length == 0 || words[0].StartsWith("#")) continue;
-            if (words[0] == "step" && words.Length == 2 && int.TryParse(words[1], out count)) Steps(count);
-            else if (words[0] == "tap" && words.Length == 2) Tap(words[1]);
-            else if (words[0] == "hold") Input.touches = new[] { new Touch { phase = TouchPhase.Began } };
-            else if (words[0] == "release") Input.touches = new Touch[0];
-            else if (words[0] == "swipe" && words.Length == 2 && (words[1] == "left" || words[1] == "right")) Swipe(words[1] == "left" ? -40 : 40);
-            else if (words[0] == "show") Show();
-            else Console.WriteLine("unknown command: " + line + " (step N, tap NAME, hold, release, swipe left|right, show)");
-        }
+        while ((line = Console.ReadLine()) != null) Run(line);
         PlayerPrefs.Save();
+    }
+
+    /// <summary>Carries out one command line.</summary>
+    public static void Run(string line)
+    {
+        var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        int count;
+        if (words.Length == 0 || words[0].StartsWith("#")) return;
+        if (words[0] == "step" && words.Length == 2 && int.TryParse(words[1], out count)) Steps(count);
+        else if (words[0] == "tap" && words.Length == 2) Tap(words[1]);
+        else if (words[0] == "hold") Input.touches = new[] { new Touch { phase = TouchPhase.Began } };
+        else if (words[0] == "release") Input.touches = new Touch[0];
+        else if (words[0] == "swipe" && words.Length == 2 && (words[1] == "left" || words[1] == "right")) Swipe(words[1] == "left" ? -40 : 40);
+        else if (words[0] == "show") Show();
+        else Console.WriteLine("unknown command: " + line + " (step N, tap NAME, hold, release, swipe left|right, show)");
     }
 
     /// <summary>A finger that went down is held still after the step in which it began.</summary>
