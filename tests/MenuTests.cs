@@ -96,3 +96,121 @@ public class MenuTests
         }
     }
 }
+
+public class BetweenGamesTests
+{
+    [Fact]
+    public void ThePromoPanelLinksOutAndEverySecondCycleShowsAnInterstitial()
+    {
+        using (var play = new Play())
+        {
+            play.Do("tap HomeButton", "step 40");
+            var shown = play.Do("show");
+            Assert.Contains("Interstitial", shown.Split('\n')[0]);
+            Assert.True(play.Active("DiceDuel"));
+            var printed = play.Do("tap DiceDuel", "step 5");
+            Assert.Contains("Analytics: event CrossPromo DiceDuel / GoToDiceDuel", printed);
+            Assert.Contains("Open URL: https://play.google.com/store/apps/details?id=com.example.diceduel", printed);
+            Assert.True(play.Active("GameOver"));
+            play.RunIntoAHexagon();
+            play.RunIntoAHexagon();
+            Assert.DoesNotContain("Unity Ads", play.Printed);
+            play.RunIntoAHexagon();
+            printed = play.Do("step 10");
+            Assert.Contains("Unity Ads: interstitial shown", play.Printed);
+            Assert.True(play.Active("GameOver"));
+            Assert.False(play.Active("Interstitial"));
+        }
+    }
+
+    [Fact]
+    public void AfterTenGamesThePromoPanelOffersThePurchase()
+    {
+        using (var play = new Play())
+        {
+            PlayerPrefs.SetInt("gameCount", 11);
+            play.Do("tap HomeButton", "step 40");
+            Assert.True(play.Active("Purchase"));
+            Assert.False(play.Active("DiceDuel"));
+            Assert.Equal(0, PlayerPrefs.GetInt("gameCount"));
+        }
+    }
+
+    [Fact]
+    public void WithoutTheAdFreePurchaseThePremiumButtonOpensThePopUp()
+    {
+        using (var play = new Play())
+        {
+            Assert.Contains("IAP: restore, 0 owned", play.Printed);
+            play.Do("tap HomeButton", "step 10", "tap Interstitial", "step 10", "tap Premium", "step 2");
+            Assert.True(play.Active("PopUp"));
+            play.Do("tap PopUp", "step 2");
+            Assert.False(play.Active("PopUp"));
+        }
+    }
+
+    [Fact]
+    public void OnceTheAdFreePurchaseIsRestoredNoAdsNorPopUpShow()
+    {
+        try
+        {
+            using (var play = new Play(() => Sdkbox.IAP.purchases.Add("adfree")))
+            {
+                Assert.Equal(1, PlayerPrefs.GetInt("adFree"));
+                play.Do("step 2", "tap HomeButton", "step 10");
+                Assert.False(play.Active("Interstitial"));
+                Assert.False(play.Active("Premium"));
+                Assert.True(play.Active("GameOver"));
+                play.Do("tap ShopButton", "step 10", "tap HomeButton", "step 10");
+                Assert.DoesNotContain("Unity Ads", play.Printed);
+            }
+        }
+        finally
+        {
+            Sdkbox.IAP.purchases.Clear();
+        }
+    }
+}
+
+public class SoundTests
+{
+    [Fact]
+    public void MuteAndButtonFeedback()
+    {
+        using (var play = new Play())
+        {
+            play.Do("tap HomeButton");
+            Assert.Equal(0.8f, play.scene["HomeButton"].transform.localScale.x, 3);
+            Assert.Contains("ButtonSound:click", play.Do("show"));
+            play.Do("step 6");
+            Assert.False(play.Active("GameOver"));
+            play.Do("step 1");
+            Assert.True(play.Active("GameOver"));
+            play.Do("step 5", "tap Interstitial", "step 10");
+            Assert.Equal(1f, play.scene["HomeButton"].transform.localScale.x, 3);
+            play.Do("tap Mute", "step 1");
+            Assert.True(play.Active("Muted"));
+            Assert.Contains("sounds (paused):", play.Do("show"));
+            play.StartRun();
+            Assert.Equal(1, PlayerPrefs.GetInt("A17"));
+        }
+    }
+
+    [Fact]
+    public void MusicFollowsTheGameState()
+    {
+        using (var play = new Play())
+        {
+            var shown = play.Do("step 2", "show");
+            Assert.Contains("Base:base@0.75 Ingame:", shown);
+            Assert.Matches("BassnDrum:bassDrum\\d@0.1 WahWah:wahwah@0.1", shown);
+            play.StartRun();
+            shown = play.Do("step 10", "show");
+            Assert.Contains("Base:base@1 Ingame:", shown);
+            Assert.Matches("Ingame:ingame\\d@0.9 BassnDrum:bassDrum\\d@1 WahWah:wahwah@0\n", shown);
+            Assert.Equal(0, PlayerPrefs.GetInt("A8"));
+            play.Do("step 5300");
+            Assert.Equal(1, PlayerPrefs.GetInt("A8"));
+        }
+    }
+}

@@ -43,6 +43,17 @@ public class Play : IDisposable
         Do("tap Thumb", "step 2", "hold", "step 2", "release", "step 2", "hold", "step 2", "release", "step 3");
     }
 
+    /// <summary>Starts a run, runs into a hexagon placed as GameEnginePart2 places them, and lets the
+    /// continue countdown run out: game over.</summary>
+    public void RunIntoAHexagon()
+    {
+        StartRun();
+        var hexagon = scene["Hexagon"];
+        hexagon.SetActive(true);
+        hexagon.transform.position = scene["PlayerA"].transform.position + new Vector3(0, 2, 0);
+        Do("step 200");
+    }
+
     public void Dispose()
     {
         Console.SetOut(console);

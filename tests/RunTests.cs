@@ -8,7 +8,7 @@ public class RunTests
 {
     static float PlayersY(Play play) { return play.scene["Players"].transform.position.y; }
 
-    /// <summary>Puts a hexagon just ahead of the pink vehicle, as GameEnginePart2 spawns them, and runs into it.</summary>
+    /// <summary>Puts a hexagon just ahead of the pink vehicle, as GameEnginePart2 places them, and runs into it.</summary>
     static void HitHexagon(Play play)
     {
         var hexagon = play.scene["Hexagon"];
