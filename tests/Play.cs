@@ -43,15 +43,28 @@ public class Play : IDisposable
         Do("tap Thumb", "step 2", "hold", "step 2", "release", "step 2", "hold", "step 2", "release", "step 3");
     }
 
-    /// <summary>Starts a run, runs into a hexagon placed as GameEnginePart2 places them, and lets the
-    /// continue countdown run out: game over.</summary>
-    public void RunIntoAHexagon()
+    /// <summary>Puts a hexagon just ahead of the pink vehicle, as GameEnginePart2 places them, and runs into it.</summary>
+    public void HitHexagon()
     {
-        StartRun();
         var hexagon = scene["Hexagon"];
         hexagon.SetActive(true);
         hexagon.transform.position = scene["PlayerA"].transform.position + new Vector3(0, 2, 0);
-        Do("step 200");
+        Do("step 10");
+    }
+
+    /// <summary>Starts a run, hits a hexagon and lets the continue countdown run out: game over.</summary>
+    public void RunIntoAHexagon()
+    {
+        StartRun();
+        HitHexagon();
+        Do("step 190");
+    }
+
+    /// <summary>The vehicles keep out of the hexagons' way.</summary>
+    public void KeepOutOfHexagons()
+    {
+        scene["PlayerA"].GetComponent<Collider>().enabled = false;
+        scene["PlayerB"].GetComponent<Collider>().enabled = false;
     }
 
     public void Dispose()

@@ -11,8 +11,7 @@ public class RulesTests
         using (var play = new Play())
         {
             play.StartRun();
-            play.scene["PlayerA"].GetComponent<Collider>().enabled = false;
-            play.scene["PlayerB"].GetComponent<Collider>().enabled = false;
+            play.KeepOutOfHexagons();
             var engine = play.Get<GameEnginePart2>("Game");
             Assert.Equal(2.8f, engine.createObstc);
             Assert.Equal(0.0008f, PlayerPrefs.GetFloat("lifeDrain"));
@@ -107,15 +106,11 @@ public class RulesTests
             Assert.Contains("GameOver", play.Do("show").Split('\n')[0]);
             play.Do("step 20", "tap Interstitial", "step 10");
             play.StartRun();
-            play.scene["Hexagon"].SetActive(true);
-            play.scene["Hexagon"].transform.position = play.scene["PlayerA"].transform.position + new Vector3(0, 2, 0);
-            play.Do("step 10");
+            play.HitHexagon();
             Assert.Contains("Countdown: 4", play.Do("show"));
             Assert.Contains("Countdown: 3", play.Do("step 60", "show"));
             play.Do("tap Video", "step 3", "tap ContinueButton", "step 10");
-            play.scene["Hexagon"].SetActive(true);
-            play.scene["Hexagon"].transform.position = play.scene["PlayerA"].transform.position + new Vector3(0, 2, 0);
-            play.Do("step 10");
+            play.HitHexagon();
             Assert.False(play.Active("Continue"));
             Assert.True(play.Active("GameOver"));
         }

@@ -8,15 +8,6 @@ public class RunTests
 {
     static float PlayersY(Play play) { return play.scene["Players"].transform.position.y; }
 
-    /// <summary>Puts a hexagon just ahead of the pink vehicle, as GameEnginePart2 places them, and runs into it.</summary>
-    static void HitHexagon(Play play)
-    {
-        var hexagon = play.scene["Hexagon"];
-        hexagon.SetActive(true);
-        hexagon.transform.position = play.scene["PlayerA"].transform.position + new Vector3(0, 2, 0);
-        play.Do("step 10");
-    }
-
     [Fact]
     public void TutorialStartsTheRunWithAFullBarAfterFourCrosses()
     {
@@ -56,9 +47,7 @@ public class RunTests
         using (var play = new Play())
         {
             play.StartRun();
-            // The vehicles keep out of the hexagons' way.
-            play.scene["PlayerA"].GetComponent<Collider>().enabled = false;
-            play.scene["PlayerB"].GetComponent<Collider>().enabled = false;
+            play.KeepOutOfHexagons();
             play.Do("step 100");
             float fuel = play.Fuel;
             Assert.InRange(fuel, 0.245f, 0.255f);
@@ -106,7 +95,7 @@ public class RunTests
         using (var play = new Play())
         {
             play.StartRun();
-            HitHexagon(play);
+            play.HitHexagon();
             Assert.True(play.Active("Continue"));
             Assert.False(play.Active("Game"));
             Assert.True(play.Active("Explosion(Clone)"));
@@ -127,7 +116,7 @@ public class RunTests
         {
             play.StartRun();
             play.Do("step 200");
-            HitHexagon(play);
+            play.HitHexagon();
             Assert.Contains("ContinueScore: 3", play.Do("show"));
             var printed = play.Do("tap Video", "step 2");
             Assert.Contains("Supersonic: rewarded video started", printed);
@@ -153,7 +142,7 @@ public class RunTests
             PlayerPrefs.SetInt("currency", 7);
             PlayerPrefs.SetInt("addCurr", 3);
             PlayerPrefs.SetInt("oldCurrency", 4);
-            HitHexagon(play);
+            play.HitHexagon();
             var printed = play.Do("step 200");
             Assert.Contains("Play Games: score 1 to YOUR_LEADERBOARD_ID", printed);
             Assert.Contains("Analytics: event Score / 0-20", printed);
