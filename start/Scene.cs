@@ -69,11 +69,10 @@ public class Scene
         return new AudioClip { name = name, length = length };
     }
 
-    static AudioSource Sound(GameObject parent, string name, AudioClip clip = null, bool loop = false)
+    /// <summary>A sound source; one with a clip plays it when it is enabled.</summary>
+    AudioSource Sound(string name, GameObject parent, AudioClip clip = null, bool loop = false)
     {
-        var obj = new GameObject(name);
-        obj.transform.parent = parent.transform;
-        var source = obj.AddComponent<AudioSource>();
+        var source = Make(name, parent).AddComponent<AudioSource>();
         source.clip = clip;
         source.loop = loop;
         source.playOnAwake = clip != null;
@@ -98,10 +97,7 @@ public class Scene
         Make("Achievments").AddComponent<AchievmentScript>();
         var notifier = Make("Notifier");
         notifier.AddComponent<PushNotifierScript>();
-        var buttonSound = Make("ButtonSound");
-        var click = buttonSound.AddComponent<AudioSource>();
-        click.clip = Clip("click", 0.2f);
-        click.playOnAwake = true;
+        Sound("ButtonSound", null, Clip("click", 0.2f));
 
         // The two vehicles; pink starts on the right, as TouchControls puts it while not left.
         var players = Make("Players");
@@ -145,11 +141,11 @@ public class Scene
         // Music and sound effects.
         var music = Make("Music");
         var sfx = music.AddComponent<SFXScript>();
-        sfx.SFX = Sound(music, "SFX");
-        sfx.SoundBase = Sound(music, "Base", Clip("base", 120), true);
-        sfx.SoundIngame = Sound(music, "Ingame");
-        sfx.SoundBassnDrum = Sound(music, "BassnDrum");
-        sfx.SoundWahWah = Sound(music, "WahWah");
+        sfx.SFX = Sound("SFX", music);
+        sfx.SoundBase = Sound("Base", music, Clip("base", 120), true);
+        sfx.SoundIngame = Sound("Ingame", music);
+        sfx.SoundBassnDrum = Sound("BassnDrum", music);
+        sfx.SoundWahWah = Sound("WahWah", music);
         sfx.lowFuelWarning = Clip("lowFuelWarning", 0.5f);
         sfx.hexaDeath = Clip("hexaDeath", 1);
         sfx.fuelDeath = Clip("fuelDeath", 1);
