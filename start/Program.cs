@@ -21,7 +21,7 @@ public static class Program
     {
         var words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         int count;
-        if (words.Length == 0 || words[0].StartsWith("#")) return;
+        if (words.Length == 0) return;
         if (words[0] == "step" && words.Length == 2 && int.TryParse(words[1], out count)) Steps(count);
         else if (words[0] == "tap" && words.Length == 2) Tap(words[1]);
         else if (words[0] == "hold") Input.touches = new[] { new Touch { phase = TouchPhase.Began } };
