@@ -116,7 +116,7 @@ public class BetweenGamesTests
             play.RunIntoAHexagon();
             Assert.DoesNotContain("Unity Ads", play.Printed);
             play.RunIntoAHexagon();
-            printed = play.Do("step 10");
+            play.Do("step 10");
             Assert.Contains("Unity Ads: interstitial shown", play.Printed);
             Assert.True(play.Active("GameOver"));
             Assert.False(play.Active("Interstitial"));
