@@ -200,6 +200,7 @@ public class SceneManagerScript : MonoBehaviour {
             {
                 Game.SetActive(false);
                 Continue.SetActive(true);
+                GameObject.Find("Music").GetComponent<SFXScript>().FuelDeath();
             }
             // Caps the bar at 0.33, so any gain elsewhere can never push it past full.
             if(Lifebar.GetComponentInChildren<ParticleSystem>().startLifetime >= 0.33f)

@@ -23,8 +23,9 @@ public class TouchControls : MonoBehaviour {
 	bool touching;
 
 	void FixedUpdate() {
-		// FingerStartScript reads crossed and clears it; PCurrencyScript compares left before and
-		// after.
+		// crossed holds until the next step, for FingerStartScript to count it; PCurrencyScript
+		// compares left before and after.
+		crossed = false;
 		if ((Input.touches.Length > 0) != touching) {
 			touching = !touching;
 			left = !left;

@@ -209,7 +209,7 @@ public class SoundTests
             Assert.Contains("Base:base@1 Ingame:", shown);
             Assert.Matches("Ingame:ingame\\d@0.9 BassnDrum:bassDrum\\d@1 WahWah:wahwah@0\n", shown);
             Assert.Equal(0, PlayerPrefs.GetInt("A8"));
-            play.Do("step 5300");
+            play.Do("step 5800");
             Assert.Equal(1, PlayerPrefs.GetInt("A8"));
         }
     }

@@ -22,6 +22,12 @@ public class RunTests
             Assert.Contains("screens: Game Lifebar\n", play.Do("show"));
             Assert.Equal(1, PlayerPrefs.GetInt("A1"));
             Assert.InRange(play.Fuel, 0.328f, 0.33f);
+            play.Do("hold", "step 2", "release", "step 2");
+            play.HitHexagon();
+            play.Do("step 190", "tap Thumb", "step 2", "hold", "step 2", "release", "step 2", "hold", "step 2");
+            Assert.False(play.Active("Game"));
+            play.Do("release", "step 2");
+            Assert.True(play.Active("Game"));
         }
     }
 
@@ -57,9 +63,10 @@ public class RunTests
             var shown = play.Do("show");
             Assert.Contains("Warning", shown.Split('\n')[0]);
             Assert.Contains("SFX:lowFuelWarning", shown);
-            play.Do("step 250");
+            shown = play.Do("step 220", "show");
             Assert.True(play.Active("Continue"));
             Assert.False(play.Active("Game"));
+            Assert.Contains("SFX:fuelDeath", shown);
             Assert.Equal(0, PlayerPrefs.GetInt("hexaDeath"));
         }
     }
