@@ -105,7 +105,8 @@ public class FingerStartScript : MonoBehaviour {
 		Buttons.SetActive (false);
 		firstTouch = true;
 		StartCoroutine (Cross ());
-		lifeBar.GetComponentInChildren<ParticleSystem> ().startLifetime = 0.1f;
+		// lifeBar is off until the next FixedUpdate (OnEnable turned it off).
+		lifeBar.GetComponentInChildren<ParticleSystem> (true).startLifetime = 0.1f;
 		// Disabling the collider stops a second touch from starting another Cross coroutine;
 		// OnEnable turns it back on.
 		gameObject.GetComponent<CircleCollider2D> ().enabled = false;

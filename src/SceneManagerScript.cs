@@ -37,8 +37,9 @@ public class SceneManagerScript : MonoBehaviour {
     {
         googleAnalytics.StartSession();
         Buttons.SetActive(true);
-        // This runs while Buttons is still active, before the screens are toggled.
-        Game.GetComponentInChildren<GameEnginePart2>().counting = true;
+        // This runs while Buttons is still active, before the screens are toggled; Game may be
+        // inactive here, so the lookup includes inactive objects.
+        Game.GetComponentInChildren<GameEnginePart2>(true).counting = true;
         pressedThumb.SetActive(false);
         Title.SetActive(false);
         Game.SetActive(false);
@@ -75,7 +76,7 @@ public class SceneManagerScript : MonoBehaviour {
             if(adObj.GetComponent<VideoScript>().watchedAD)
             {
                 didPlay = true;
-                Game.GetComponentInChildren<GameEnginePart2>().counting = false;
+                Game.GetComponentInChildren<GameEnginePart2>(true).counting = false;
                 
             }
             GameOver.GetComponent<GameOverScript>().firstOver = true;
@@ -102,7 +103,8 @@ public class SceneManagerScript : MonoBehaviour {
         if(adObj.GetComponent<VideoScript>().watchedAD && !didPlay)
         {
                 didPlay = true;
-                Lifebar.GetComponentInChildren<ParticleSystem>().startLifetime = 0.33f;
+                // Lifebar is still off from the home press that the video made.
+                Lifebar.GetComponentInChildren<ParticleSystem>(true).startLifetime = 0.33f;
                
                 
                 

@@ -96,6 +96,12 @@ namespace UnityEngine
             return found;
         }
 
+        /// <summary>The search above takes inactive objects in already.</summary>
+        public T GetComponentInChildren<T>(bool includeInactive)
+        {
+            return GetComponentInChildren<T>();
+        }
+
         public T AddComponent<T>() where T : Component, new()
         {
             var component = new T();
