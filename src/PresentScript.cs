@@ -122,13 +122,14 @@ public class PresentScript : MonoBehaviour {
 			present.GetComponent<SpriteRenderer>().sprite = spriteDefault;
 
 			present.GetComponent<CircleCollider2D>().enabled = false;
-			// Example: gift taken at 1430, now 1600: 1730 − 1600 = 130, shown as "1H".
-			int newGiftRealMin = ((timeOld + 300) - timeNow);
-			if(newGiftRealMin <= 230){
+			// Packed times are turned into minutes first. Example: gift taken at 1430, now 1600:
+			// 1050 − 960 = 90 min left, shown as "1H".
+			int newGiftRealMin = (timeOld / 100 * 60 + timeOld % 100 + 180) - (timeNow / 100 * 60 + timeNow % 100);
+			if(newGiftRealMin <= 150){
 				present.GetComponent<SpriteRenderer>().sprite  = spriteDefault;
 			timer.GetComponent<TextMesh>().text = "NEXT GIFT IN \n 2H" ;
 				present.GetComponent<SetColorScript> ().newColor.a = 0.2f;
-			if(newGiftRealMin <= 130){
+			if(newGiftRealMin <= 90){
 					present.GetComponent<SpriteRenderer>().sprite  = spriteDefault;
 				timer.GetComponent<TextMesh>().text = "NEXT GIFT IN \n" + "1H" ;
 				present.GetComponent<SetColorScript> ().newColor.a = 0.2f;

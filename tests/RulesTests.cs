@@ -84,11 +84,12 @@ public class RulesTests
         using (var play = new Play())
         {
             play.Do("tap HomeButton", "step 10", "tap Interstitial", "step 10");
-            int now = DateTime.Now.Hour * 100 + DateTime.Now.Minute;
+            int now = DateTime.Now.Hour * 60 + DateTime.Now.Minute;
             PlayerPrefs.SetInt("oldDay", DateTime.Now.DayOfYear);
-            foreach (var (taken, text) in new[] { (now, " 3H"), (now - 100, " 2H"), (now - 200, "1H"), (now - 250, "50 min") })
+            // Minutes since the gift; the game keeps the time as hour × 100 + minute.
+            foreach (var (ago, text) in new[] { (0, " 3H"), (60, " 2H"), (90, "1H"), (122, "58 min"), (165, "15 min") })
             {
-                PlayerPrefs.SetInt("timeOld", taken);
+                PlayerPrefs.SetInt("timeOld", (now - ago) / 60 * 100 + (now - ago) % 60);
                 Assert.Contains("GiftTimer: NEXT GIFT IN  / " + text + "\n", play.Do("step 1", "show"));
             }
             Assert.Contains("nothing to tap: Present", play.Do("tap Present"));
