@@ -57,6 +57,7 @@ public class GameEnginePart2 : MonoBehaviour {
 			PlayerPrefs.SetInt ("score", 0);
 			PlayerPrefs.SetInt ("addCurr", 0);
 			score = 0;
+			roundScore = 0;
 			counting = true;
 			player.GetComponent<TouchControls> ().achiev15 = true;
 			CheckHexa ();
@@ -103,8 +104,8 @@ public class GameEnginePart2 : MonoBehaviour {
 		}
 		Achievments ();
 		// Above 250 this runs every step, overriding CheckHexa's values with a new random spawn
-		// interval each time.
-		if (roundScore > 250) {
+		// interval each time, but not while a continue waits for its button or its grace period.
+		if (roundScore > 250 && counting && !wait) {
 			createObstc = UnityEngine.Random.Range (0.5f, 0.61f);
 			PlayerPrefs.SetFloat ("lifeGain", 0.045f);
 			PlayerPrefs.SetFloat ("lifeDrain", 0.0016f);
@@ -229,8 +230,8 @@ public class GameEnginePart2 : MonoBehaviour {
 		PlayerPrefs.SetFloat ("rndAngle", 0);
 		counting = true;
 		yield return new WaitForSeconds (1.6f);
-		wait = false;
 		yield return new WaitForSeconds (0.5f);
+		wait = false;
 		PlayerPrefs.SetFloat ("lifeDrain", 0.0008f);
 		CheckHexa ();
 

@@ -164,8 +164,7 @@ public class GameOverScript : MonoBehaviour {
 	}
 
 	void Analytics() {
-		// A score of exactly 20 falls in no bucket, and neither does addCurr of exactly 10 below.
-		if (score < 20) {
+		if (score <= 20) {
 			googleAnalytics.LogEvent("Score", "0-20", "Amount", 1);
 		}
 		if (score > 20 && score <= 50) {
@@ -201,7 +200,7 @@ public class GameOverScript : MonoBehaviour {
 		if (score > 450) {
 			googleAnalytics.LogEvent("Score", "451+", "Amount", 1);
 		}
-		if (addCurr < 10) {
+		if (addCurr <= 10) {
 			googleAnalytics.LogEvent("Perfect Cross", "0-10", "Amount", 1);
 		}
 		if (addCurr > 10 && addCurr <= 20) {

@@ -53,13 +53,13 @@ public class LifeBarScript : MonoBehaviour {
 		if (lifebar.startLifetime <= 0.18 && game.activeSelf) {
 			if (!warn) {
 				warn = true;
-				StopCoroutine (FuelWarning ());
-				StartCoroutine (FuelWarning ());
+				StopCoroutine ("FuelWarning");
+				StartCoroutine ("FuelWarning");
 			}
 		} else {
 			warning.SetActive (false);
 			warn = false;
-			StopCoroutine (FuelWarning ());
+			StopCoroutine ("FuelWarning");
 		}
 	}
 
@@ -72,8 +72,9 @@ public class LifeBarScript : MonoBehaviour {
 		warning.GetComponent<SetColorScript> ().newColor.a = 0.1f;
 		yield return new WaitForSeconds (0.8f);
 
+		// Started by name, so that the chain can be stopped by name.
 		if (warn) {
-			StartCoroutine (FuelWarning ());
+			StartCoroutine ("FuelWarning");
 		} else {
 			StopCoroutine (FuelWarning ());
 		}

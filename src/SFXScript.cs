@@ -45,11 +45,11 @@ public class SFXScript : MonoBehaviour {
 						if (lifebar.startLifetime <= 0.18 && game.activeSelf == true) {
 								if (lowFu == false) {
 										lowFu = true;
-										StopCoroutine (lowFuel ());
-										StartCoroutine (lowFuel ());
+										StopCoroutine ("lowFuel");
+										StartCoroutine ("lowFuel");
 								}
 						} else {
-								StopCoroutine (lowFuel ());
+								StopCoroutine ("lowFuel");
 								lowFu = false;
 						}
 				}

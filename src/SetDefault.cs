@@ -18,6 +18,7 @@ public class SetDefault : MonoBehaviour
             
             // Clears any partial data before the defaults are written.
             PlayerPrefs.DeleteAll();
+            PlayerPrefs.SetFloat("alphaC", 0.1f);
             PlayerPrefs.SetFloat("lifeTime", 0.3f);
             // Theme "16" is the one selected at start; ShopButtonScript always marks "16" as
             // owned.

@@ -38,7 +38,7 @@ public class RulesTests
     }
 
     [Theory]
-    [InlineData(20, 10, null, null)]
+    [InlineData(20, 10, "Score / 0-20", "Perfect Cross / 0-10")]
     [InlineData(21, 11, "Score / 21-50", "Perfect Cross / 11-20")]
     [InlineData(451, 201, "Score / 451+", "Perfect Cross / 201+")]
     public void GameOverLogsScoreAndPerfectCrossBuckets(int score, int perfectCrosses, string scoreEvent, string crossEvent)

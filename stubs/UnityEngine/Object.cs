@@ -161,13 +161,21 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(string methodName)
         {
-            return StartCoroutine((IEnumerator)Engine.Method(GetType(), methodName).Invoke(this, null));
+            var coroutine = StartCoroutine((IEnumerator)Engine.Method(GetType(), methodName).Invoke(this, null));
+            if (coroutine != null) coroutine.name = methodName;
+            return coroutine;
         }
 
         /// <summary>Stops the coroutine that runs this very enumerator.</summary>
         public void StopCoroutine(IEnumerator routine)
         {
             foreach (var coroutine in routines.Where(c => c.routine == routine)) coroutine.done = true;
+        }
+
+        /// <summary>Stops every coroutine that was started under this name.</summary>
+        public void StopCoroutine(string methodName)
+        {
+            foreach (var coroutine in routines.Where(c => c.name == methodName)) coroutine.done = true;
         }
 
         internal void StopAll()
@@ -189,6 +197,7 @@ namespace UnityEngine
     public class Coroutine
     {
         internal IEnumerator routine;
+        internal string name;
         internal bool done;
         internal float wakeAt;
 
