@@ -27,9 +27,9 @@ public class BorderScript : MonoBehaviour {
             // 0–255 and divided down to Color's 0–1 range.
             if (gameObject.layer == 11)
             {
-                red = (float)PlayerPrefs.GetFloat("redH");
-                green = (float)PlayerPrefs.GetFloat("greenH");
-                blue = (float)PlayerPrefs.GetFloat("blueH");
+                red = PlayerPrefs.GetFloat("redH");
+                green = PlayerPrefs.GetFloat("greenH");
+                blue = PlayerPrefs.GetFloat("blueH");
                 newColor = new Color(red / 255, green / 255, blue / 255, 1);
                 GetComponent<Renderer>().material.color = newColor;
             }

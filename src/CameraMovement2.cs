@@ -37,9 +37,9 @@ public class CameraMovement2 : MonoBehaviour
     {
         score = PlayerPrefs.GetInt("score");
         CameraShake();
-        red = (float)PlayerPrefs.GetFloat("redC");
-        green = (float)PlayerPrefs.GetFloat("greenC");
-        blue = (float)PlayerPrefs.GetFloat("blueC");
+        red = PlayerPrefs.GetFloat("redC");
+        green = PlayerPrefs.GetFloat("greenC");
+        blue = PlayerPrefs.GetFloat("blueC");
         newColor = new Color(red / 255, green / 255, blue / 255, 1);
         GetComponent<Camera>().backgroundColor = newColor;
 

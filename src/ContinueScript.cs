@@ -30,11 +30,11 @@ public class ContinueScript : MonoBehaviour {
         {
             // If either layer check fails, the colour from the previous enable is kept. On the
             // first enable that is the default colour, with alpha set to 0.03 for newColor.
-            newColor2 = new Color((float)PlayerPrefs.GetFloat("red1") / 255, (float)PlayerPrefs.GetFloat("green1") / 255, (float)PlayerPrefs.GetFloat("blue1") / 255, 0.3f);
+            newColor2 = new Color(PlayerPrefs.GetFloat("red1") / 255, PlayerPrefs.GetFloat("green1") / 255, PlayerPrefs.GetFloat("blue1") / 255, 0.3f);
         }
         if (contCount.gameObject.layer == 11)
         {
-            newColor = new Color((float)PlayerPrefs.GetFloat("redH") / 255, (float)PlayerPrefs.GetFloat("greenH") / 255, (float)PlayerPrefs.GetFloat("blueH") / 255, 1);
+            newColor = new Color(PlayerPrefs.GetFloat("redH") / 255, PlayerPrefs.GetFloat("greenH") / 255, PlayerPrefs.GetFloat("blueH") / 255, 1);
         }
         scoreText.GetComponent<TextMesh>().color = newColor2;
         contCount.GetComponent<TextMesh>().color = newColor;

@@ -34,19 +34,19 @@ public class ExplosionParts : MonoBehaviour {
     {
         // Layer 8 uses the "1" colour set and layer 9 the "2" set. Any other layer keeps its
         // current sprite colour.
-        if (myPart.gameObject.layer == 8)
+        if (myPart.layer == 8)
         {
-            red = (float)PlayerPrefs.GetFloat("red1");
-            green = (float)PlayerPrefs.GetFloat("green1");
-            blue = (float)PlayerPrefs.GetFloat("blue1");
+            red = PlayerPrefs.GetFloat("red1");
+            green = PlayerPrefs.GetFloat("green1");
+            blue = PlayerPrefs.GetFloat("blue1");
             newColor = new Color(red / 255, green / 255, blue / 255, 1);
             myPart.GetComponent<SpriteRenderer>().color = newColor;
         }
-        if (myPart.gameObject.layer == 9)
+        if (myPart.layer == 9)
         {
-            red = (float)PlayerPrefs.GetFloat("red2");
-            green = (float)PlayerPrefs.GetFloat("green2");
-            blue = (float)PlayerPrefs.GetFloat("blue2");
+            red = PlayerPrefs.GetFloat("red2");
+            green = PlayerPrefs.GetFloat("green2");
+            blue = PlayerPrefs.GetFloat("blue2");
             newColor = new Color(red / 255, green / 255, blue / 255, 1);
             myPart.GetComponent<SpriteRenderer>().color = newColor;
         }

@@ -35,13 +35,13 @@ public class ExplosionScript : MonoBehaviour
         // t runs from 0 to 1 over the duration. SmoothStep clamps it, so alpha reaches 0 at t = 1.
         // For example, with 1.1 s it ends about 1.1 s after enable.
         float t = (Time.time - startTime) / duration;
-        red = (float)PlayerPrefs.GetFloat("red1");
-        green = (float)PlayerPrefs.GetFloat("green1");
-        blue = (float)PlayerPrefs.GetFloat("blue1");
+        red = PlayerPrefs.GetFloat("red1");
+        green = PlayerPrefs.GetFloat("green1");
+        blue = PlayerPrefs.GetFloat("blue1");
         color1 = new Color(red / 255, green / 255, blue / 255, 1);
-        red = (float)PlayerPrefs.GetFloat("red2");
-        green = (float)PlayerPrefs.GetFloat("green2");
-        blue = (float)PlayerPrefs.GetFloat("blue2");
+        red = PlayerPrefs.GetFloat("red2");
+        green = PlayerPrefs.GetFloat("green2");
+        blue = PlayerPrefs.GetFloat("blue2");
         color2 = new Color(red / 255, green / 255, blue / 255, 1);
         gameObject.transform.position = new Vector3(0, Player.transform.position.y, 0);
         // The scale grows by 0.13 every frame, so how big it gets depends on the frame rate. At 60

@@ -63,7 +63,7 @@ public class PageScript : MonoBehaviour {
 
 		if (page == 1) {
 			// Moves 2.5 × deltaTime of the remaining gap each tick, so the page eases in.
-			gameObject.transform.localPosition = Vector3.Lerp (transform.localPosition, new Vector3 (0, 0, 0), 1 * Time.deltaTime * 2.5f);
+			gameObject.transform.localPosition = Vector3.Lerp (transform.localPosition, new Vector3 (0, 0, 0), Time.deltaTime * 2.5f);
 			pageS1.GetComponent<SetColorScript> ().newColor.a = 1;
 			pageS2.GetComponent<SetColorScript> ().newColor.a = 0.3f;
 			pageS3.GetComponent<SetColorScript> ().newColor.a = 0.3f;
@@ -72,7 +72,7 @@ public class PageScript : MonoBehaviour {
 		}
 
 		if (page == 2) {
-			gameObject.transform.localPosition = Vector3.Lerp (transform.localPosition, new Vector3 (-22.5f, 0, 0), 1 * Time.deltaTime * 2.5f);
+			gameObject.transform.localPosition = Vector3.Lerp (transform.localPosition, new Vector3 (-22.5f, 0, 0), Time.deltaTime * 2.5f);
 			pageS1.GetComponent<SetColorScript> ().newColor.a = 0.3f;
 			pageS2.GetComponent<SetColorScript> ().newColor.a = 1;
 			pageS3.GetComponent<SetColorScript> ().newColor.a = 0.3f;
@@ -82,7 +82,7 @@ public class PageScript : MonoBehaviour {
 
 
 		if (page == 3) {
-			gameObject.transform.localPosition = Vector3.Lerp (transform.localPosition, new Vector3 (-45, 0, 0), 1 * Time.deltaTime * 2.5f);
+			gameObject.transform.localPosition = Vector3.Lerp (transform.localPosition, new Vector3 (-45, 0, 0), Time.deltaTime * 2.5f);
 			pageS1.GetComponent<SetColorScript> ().newColor.a = 0.3f;
 			pageS2.GetComponent<SetColorScript> ().newColor.a = 0.3f;
 			pageS3.GetComponent<SetColorScript> ().newColor.a = 1;

@@ -30,7 +30,7 @@ public class PriceTextScript : MonoBehaviour {
 		}
 
 		gameObject.GetComponent<TextMesh>().color = newColor;
-		gameObject.GetComponent<TextMesh>().text = (price).ToString ();
+		gameObject.GetComponent<TextMesh>().text = price.ToString ();
 	
 	}
 }

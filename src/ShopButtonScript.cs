@@ -255,18 +255,18 @@ public class ShopButtonScript : MonoBehaviour {
     /// </summary>
     void SetColor()
     {
-        PlayerPrefs.SetFloat("red1", values[0] * 1);
-        PlayerPrefs.SetFloat("green1",values[1] * 1);
-        PlayerPrefs.SetFloat("blue1",values[2] * 1);
-        PlayerPrefs.SetFloat("red2", values[3] * 1);
-        PlayerPrefs.SetFloat("green2",values[4] * 1);
-        PlayerPrefs.SetFloat("blue2", values[5] * 1);
-        PlayerPrefs.SetFloat("redC", values[6] * 1);
-        PlayerPrefs.SetFloat("greenC", values[7] * 1);
-        PlayerPrefs.SetFloat("blueC", values[8] * 1);
-        PlayerPrefs.SetFloat("redH", values[9] * 1);
-        PlayerPrefs.SetFloat("greenH", values[10] * 1);
-        PlayerPrefs.SetFloat("blueH", values[11] * 1);
+        PlayerPrefs.SetFloat("red1", values[0]);
+        PlayerPrefs.SetFloat("green1",values[1]);
+        PlayerPrefs.SetFloat("blue1",values[2]);
+        PlayerPrefs.SetFloat("red2", values[3]);
+        PlayerPrefs.SetFloat("green2",values[4]);
+        PlayerPrefs.SetFloat("blue2", values[5]);
+        PlayerPrefs.SetFloat("redC", values[6]);
+        PlayerPrefs.SetFloat("greenC", values[7]);
+        PlayerPrefs.SetFloat("blueC", values[8]);
+        PlayerPrefs.SetFloat("redH", values[9]);
+        PlayerPrefs.SetFloat("greenH", values[10]);
+        PlayerPrefs.SetFloat("blueH", values[11]);
 
 
 

@@ -7,7 +7,7 @@ using UnityEngine.UI;
 /// </summary>
 public class ShopScreenScript : MonoBehaviour {
     public GoogleAnalyticsV4 googleAnalytics;
-    UnityEngine.Color newColor;
+    Color newColor;
     float red;
     float green;
     float blue;
