@@ -46,8 +46,8 @@ public class GameOverScript : MonoBehaviour {
 			Interstitial.GetComponent<UnityAdInterstitial> ().Interstitial ();
 			inter = false;
 		}
-		GameObject.Find ("SupersonicEvents").gameObject.GetComponent<VideoScript> ().watchedAD = false;
-		GameObject.Find ("Scenes").gameObject.GetComponent<SceneManagerScript> ().didPlay = false;
+		GameObject.Find ("SupersonicEvents").GetComponent<VideoScript> ().watchedAD = false;
+		GameObject.Find ("Scenes").GetComponent<SceneManagerScript> ().didPlay = false;
 		highscore = PlayerPrefs.GetInt ("highscore");
 		oldHighscore = PlayerPrefs.GetInt ("oldHighscore");
 

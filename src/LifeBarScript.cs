@@ -29,7 +29,7 @@ public class LifeBarScript : MonoBehaviour {
 
 		if (game.activeSelf) {
 
-				lifeTime = lifebar.GetComponent<ParticleSystem> ().startLifetime;
+				lifeTime = lifebar.startLifetime;
 				PlayerPrefs.SetFloat ("lifeTime", lifeTime);
 			lifebar2.startLifetime = lifebar.startLifetime;
 		}

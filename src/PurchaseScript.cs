@@ -6,7 +6,7 @@ public class PurchaseScript : MonoBehaviour {
 	
 	void OnEnable () {
 
-		popUp.gameObject.transform.localPosition = new Vector3 (1.0f, 100, 0);
+		popUp.transform.localPosition = new Vector3 (1.0f, 100, 0);
 	}
 
 
@@ -14,7 +14,7 @@ public class PurchaseScript : MonoBehaviour {
 		float step = 200 * Time.deltaTime;
 		
 		// The pop-up drops from y = 100 to −1.7 at 200 units per second, about half a second.
-		popUp.gameObject.transform.localPosition = Vector3.MoveTowards (popUp.gameObject.transform.localPosition, new Vector3(1,-1.7f,0), step);
+		popUp.transform.localPosition = Vector3.MoveTowards (popUp.transform.localPosition, new Vector3(1,-1.7f,0), step);
 		
 		
 	}
