@@ -44,7 +44,7 @@ public class GameEnginePart2 : MonoBehaviour {
 		Caching.CleanCache();
 		// didPlay marks a continued run: the previous score is kept and counting waits for the
 		// continue button; a fresh run resets score and currency and starts spawning at once.
-		if (GameObject.Find ("Scenes").gameObject.GetComponent<SceneManagerScript> ().didPlay) {
+		if (GameObject.Find ("Scenes").GetComponent<SceneManagerScript> ().didPlay) {
 			PlayerPrefs.SetFloat ("lifeDrain", 0);
 			PlayerPrefs.SetFloat ("rndAngle", 0);
 			continText.text = "Hold and Play";
@@ -129,9 +129,9 @@ public class GameEnginePart2 : MonoBehaviour {
 		if (counter >= 10) {
 			counter = 0;
 		}
-		float rnd2 = UnityEngine.Random.Range (-5f, 6f);
+		float rndX = UnityEngine.Random.Range (-5f, 6f);
 		hexagons [counter].SetActive (true);
-		hexagons [counter].transform.position = new Vector3(rnd2, player.transform.position.y + 35, -1);
+		hexagons [counter].transform.position = new Vector3(rndX, player.transform.position.y + 35, -1);
 		counter++; 
 		CheckHexa ();
 
