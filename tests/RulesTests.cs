@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The rules that the jobs rest on.</summary>
+/// <summary>Score bands, game-over buckets, prices, the gift countdown, continue, pages and achievements.</summary>
 public class RulesTests
 {
     [Fact]
